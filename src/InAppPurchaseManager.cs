@@ -18,7 +18,7 @@ public class InAppPurchaseManager : MonoBehaviour {
 	void Start () 
 	{
 		string [] pricescheck = new string[3] {"1","2","3"};
-		PlayerPrefsX.SetStringArray("pricesArrayKey",pricescheck);
+		PlayerPrefsX.SetStringArray(pricesArrayKey,pricescheck);
 		var key = "your public key from the Android developer portal here";
 		key="YOUR_GOOGLE_PLAY_PUBLIC_KEY";
 		GoogleIAB.init( key );
