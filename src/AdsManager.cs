@@ -158,9 +158,9 @@ public class AdsManager : MonoBehaviour {
 #region Achievemnet Methord
 
 
-	public void UnlockAchivement(string accNumber)
+	public void UnlockAchivement(string achievementId)
 	{
-		Prime31.PlayGameServices.unlockAchievement(accNumber);
+		Prime31.PlayGameServices.unlockAchievement(achievementId);
 	}
 #endregion
 
